@@ -61,8 +61,7 @@ public class InAppShopGUI : Gui {
 			catch(System.Exception ex)
 			{
 				coin_treasure_item.SetActive (false);
-				// This sets an absolute width, overriding the subtractions made above.
-				inAppsPanel.sizeDelta = new Vector2 (600f, 445f);
+				inAppsPanel.sizeDelta = new Vector2 (inAppsPanel.sizeDelta.x - 200f, 445f);
 			}
 		}
 	}
