@@ -19,6 +19,7 @@ public class HandAnimation : MonoBehaviour {
 	}
 
 	void Start () {
+		LeanTween.cancel (gameObject);
 		LeanTween.moveX (this.GetComponent<RectTransform> (), ini_pos_x - 10f, anim_speed).setLoopPingPong ();
 	}
 
@@ -33,6 +34,7 @@ public class HandAnimation : MonoBehaviour {
 		// "Wish 1" restarts its ping-pong every time it is enabled.
 		if (key == "Wish 1") 
 		{
+			LeanTween.cancel (gameObject);
 			LeanTween.moveX (this.GetComponent<RectTransform> (), ini_pos_x - 10f, anim_speed).setLoopPingPong ();
 		}
 	}

@@ -23,6 +23,10 @@ public static class LeanTween {
 		return tween;
 	}
 
+	public static void cancel (GameObject gameObject) {
+		tweens.RemoveAll (tween => tween.rect.gameObject == gameObject);
+	}
+
 	public static void update (float seconds) {
 		foreach (LTDescr tween in tweens.ToArray ()) {
 			tween.passed += seconds;

@@ -1,4 +1,4 @@
-// Stand-in for the Soomla store and its market: nothing can be paid; a purchase is answered as cancelled.
+// Stand-in for the Soomla store and its market: every purchase is answered as cancelled.
 using System;
 using System.Collections.Generic;
 

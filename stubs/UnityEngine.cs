@@ -60,7 +60,7 @@ namespace UnityEngine {
 			activeSelf = value;
 			foreach (MonoBehaviour script in components.OfType<MonoBehaviour> ().ToArray ()) {
 				foreach (string message in value ? new[] { "Awake", "OnEnable", "Start" } : new[] { "OnDisable" }) {
-					// Awake and Start are sent once; nothing after a script switches the object off.
+					// Awake and Start go once; nothing after a script turns the object off.
 					if (activeSelf == value && (message.StartsWith ("On") || script.sent.Add (message))) {
 						script.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (script, null);
 					}
