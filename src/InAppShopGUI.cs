@@ -58,7 +58,7 @@ public class InAppShopGUI : Gui {
 				mi = ((Soomla.Store.PurchaseWithMarket)pvi.PurchaseType).MarketItem;
 				price_text4.text = mi.MarketPriceAndCurrency;
 			}
-			catch(System.Exception ex)
+			catch(System.Exception)
 			{
 				coin_treasure_item.SetActive (false);
 				inAppsPanel.sizeDelta = new Vector2 (inAppsPanel.sizeDelta.x - 200f, 445f);
